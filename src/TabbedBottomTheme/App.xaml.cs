@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using Plugin.Geolocator;
+using Plugin.Geolocator.Abstractions;
+using TabbedBottomTheme.Map;
+using TabbedBottomTheme.Views;
+using Xamarin.Forms;
+
+namespace TabbedBottomTheme
+{
+    public partial class App : Application
+    {
+        public Position Pos { get; set; }
+        public static double ScreenHeight;
+        public static double ScreenWidth;
+        public static int Idcategorie;
+        public static int Idservicee;
+        public static int Idproduit;
+        public static int tailleslide;
+        /// <summary>
+        /// Static and shared by every page; stays null until some page assigns a list.
+        /// </summary>
+        public static List<CustomPin> _CustomPins;
+        public static double  lati;
+        public static double longt;
+
+        public App()
+        {
+            // Must run before MainPage is set.
+            this.InitializeComponent();
+            // Bar colours set here apply to every page pushed onto this navigation stack, starting
+            // with the login page.
+            MainPage = new NavigationPage(new LoginPage())
+            {
+               BarBackgroundColor = Color.FromHex("#02969E"),
+                BarTextColor= Color.White
+
+        };
+        }
+
+        protected override void OnStart()
+        {
+            // Handle when your app starts
+        }
+
+        protected override void OnSleep()
+        {
+            // Handle when your app sleeps
+        }
+
+        protected override void OnResume()
+        {
+            // Handle when your app resumes
+        }
+    }
+}

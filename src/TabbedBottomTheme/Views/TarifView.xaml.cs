@@ -1,0 +1,48 @@
+using App.Data.Services;
+using System.Collections.Generic;
+using TabbedBottomTheme.Models;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace TabbedBottomTheme.Views
+{
+	[XamlCompilation (XamlCompilationOptions.Compile)]
+	public partial class TarifView : ContentView
+	{
+        public List<Produit> ListProduit { get; set; }
+        public Service ServiceMod { get; set; }
+        public ServiceProduit Service2 { get;  set; }
+
+        public TarifView (Service Sr)
+		{
+			InitializeComponent ();
+            ServiceMod = new Service();
+            Service2 = new ServiceProduit();
+            // Not awaited: the list fills later, once the fetch completes.
+            Loadphotos(Sr.ServiceId);
+        }
+
+        public async void Loadphotos(int id)
+        {
+            // Loads every product and filters here by service id.
+            var produits = await Service2.GetListProduit();
+            ListProduit = new List<Produit>();
+            foreach (var produit in produits)
+            {
+                if (produit.ServiceId == id)
+                {
+                    // Needs at least one photo for each matching product; an empty PhotoProduits
+                    // list throws here.
+                    var photo = produit.PhotoProduits[0];
+                    produit.Photo = "http://media-host.example/Images/" + photo.PathPhoto;
+              ListProduit.Add(produit);
+                }
+            }
+            // Assigned after the loop because List does not report later additions to the view.
+            Listtarif.ItemsSource = ListProduit;
+        }
+        private void Handle_ItemSelected(object sender, SelectedItemChangedEventArgs e)
+        {
+        }
+    }
+}
