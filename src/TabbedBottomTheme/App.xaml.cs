@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
-using TabbedBottomTheme.Map;
+using TabbedBottomTheme.Controls;
 using TabbedBottomTheme.Views;
 using Xamarin.Forms;
 
@@ -22,6 +22,11 @@ namespace TabbedBottomTheme
         public static List<CustomPin> _CustomPins;
         public static double  lati;
         public static double longt;
+        /// <summary>
+        /// Hosts of the backend and of the Places web API; every URL the app requests starts with them.
+        /// </summary>
+        public static string BackendUrl = "http://backend.example";
+        public static string PlacesUrl = "https://maps.googleapis.com";
 
         public App()
         {
@@ -37,9 +42,12 @@ namespace TabbedBottomTheme
         };
         }
 
-        protected override void OnStart()
+        protected override async void OnStart()
         {
-            // Handle when your app starts
+            // The user's position, read by the maps.
+            Pos = await CrossGeolocator.Current.GetPositionAsync();
+            lati = Pos.Latitude;
+            longt = Pos.Longitude;
         }
 
         protected override void OnSleep()

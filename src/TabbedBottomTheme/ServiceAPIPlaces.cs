@@ -3,6 +3,7 @@ using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 using TabbedBottomTheme.Models;
+using TabbedBottomTheme.Testplaces;
 
 namespace TabbedBottomTheme
 {

@@ -30,7 +30,7 @@ namespace TabbedBottomTheme.Controls
 
 			DashboardPage DPage = new DashboardPage () { Title = TabbedPageName[0], Icon = "ic_home.png" };
 			MapPage Mpae = new MapPage () { Title = TabbedPageName [1], Icon = "ic_place.png" };
-			SearchPage SPage = new SearchPage () { Title = TabbedPageName [2], Icon = "ic_search.png" };
+			MyPage SPage = new MyPage () { Title = TabbedPageName [2], Icon = "ic_search.png" };
 
 			// Stored through the attached TabColor property and read back with GetTabColor.
 			DPage.SetTabColor (Color.FromHex ("#b4ccdb"));

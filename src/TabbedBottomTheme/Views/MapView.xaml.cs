@@ -6,7 +6,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Maps;
 using App.Data.Services;
 using Xamarin.Forms.Xaml;
-using Plugin.Geolocator.Abstractions;
 
 
 namespace TabbedBottomTheme.Views

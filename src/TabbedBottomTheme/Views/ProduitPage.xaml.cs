@@ -92,6 +92,7 @@ namespace TabbedBottomTheme.Views
             List<Pagetheme> P = new List<Pagetheme>
                 {
                new Pagetheme(){Myview= new DescriptionView(Service),Name= "First",fleche1="" ,fleche2="-->",color1="#02969E",color2="#000000",color3 ="#000000",heightcolor= (App.ScreenWidth / 3).ToString() },
+                    new Pagetheme(){Myview= new TarifView(Service),Name= "Second",fleche1="<--" ,fleche2="-->",color1="#000000",color2="#02969E",color3="#000000",heightcolor= (App.ScreenWidth / 3).ToString() },
                     new Pagetheme(){Myview= new MapView(Service), Name="Third" ,fleche1="<--" ,fleche2="" ,color1="#000000",color2="#000000",color3 ="#02969E",heightcolor= (App.ScreenWidth / 3).ToString() }
                 };
 
@@ -109,6 +110,7 @@ namespace TabbedBottomTheme.Views
             // iOS panel: 200 is the slide transition length and 50 the shortest swipe that changes
             // panel.
             SliderView s = new SliderView(new DescriptionView(Service), CarouselHeight , App.ScreenWidth){ TransitionLength = 200, StyleId = "SliderView" ,MinimumSwipeDistance=50};
+            s.Children.Add(new TarifView(Service));
             s.Children.Add(new MapView(Service));
             StackLayout st = new StackLayout() { HorizontalOptions = LayoutOptions.CenterAndExpand, VerticalOptions = LayoutOptions.Center, Orientation = StackOrientation.Horizontal };
 

@@ -1,0 +1,6 @@
+namespace TabbedBottomTheme.ViewModels
+{
+    public class MainViewModel
+    {
+    }
+}

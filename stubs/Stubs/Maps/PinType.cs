@@ -1,0 +1,8 @@
+// Stand-in for Xamarin.Forms.Maps.PinType (not served here).
+namespace Xamarin.Forms.Maps
+{
+    public enum PinType
+    {
+        Place
+    }
+}
