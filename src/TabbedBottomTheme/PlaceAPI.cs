@@ -36,12 +36,12 @@ namespace TabbedBottomTheme
         /// <summary>
         /// The radius is in metres, so 50000 covers about 50 km around the fixed point.
         /// </summary>
-        private string WebServiceUrl = "https://maps.googleapis.com/maps/api/place/nearbysearch/json?location=36.832910,10.237019&radius=50000&type=restaurant&keyword=lac&key=YOUR_GOOGLE_API_KEY";
+        private string WebServiceUrl = App.PlacesUrl + "/maps/api/place/nearbysearch/json?location=36.832910,10.237019&radius=50000&type=restaurant&keyword=lac&key=YOUR_GOOGLE_API_KEY";
         /// <summary>
-        /// A page token only returns results for the query that issued it, so this fixed token does
-        /// not follow from a fresh first request.
+        /// A page token only returns results for the query that issued it, so the token of a fresh
+        /// first request is appended to this URL.
         /// </summary>
-        private string WebServiceUrl1 = "https://maps.googleapis.com/maps/api/place/nearbysearch/json?pagetoken=CrQCKAEAAE-qJRuqza6NKL9np1CbdNXhaFDl1sTiv3_LXmMGL2tjtGj-5e2WjH-iOWlT1M4o_nIad3iAdGjLOt_F-4M3doa-6LUxwVCSiB6QzGgGaxexbc5JJ9KIp4PywsF-hBFvI_Bh9k2BbLxGukQFh299EjT7uAKboZwr9EuiN5MbiIJnsq_DQ5C9C-lYEIad6FzGggGxnR58aLE5pj7pIfO4YVK99UuEfvAGxxzub68l4nGYjCySJhAzCTMPrqIWWyg8hhXliNrh_FyaGVhbN9QbYtZ-ylrUdGP5wgdDF3jXe5EMC6TmIX3aM2H10RinHmSPv604HGxDdYBZzOq5sDE6Zeq-ulGemxMBxqyFkNw0eO29ene1TXOnzFLRQmqEkU4114zFnPFxx4jJevuzGjdUtsgSEICHXVYfpJMGOzzfsGbFV_YaFL9zhbbtSjlDpTnNHO1IEvTwP3HR&key=YOUR_GOOGLE_API_KEY";
+        private string WebServiceUrl1 = App.PlacesUrl + "/maps/api/place/nearbysearch/json?key=YOUR_GOOGLE_API_KEY&pagetoken=";
 
         public async Task<GettingStarted> GetPlacesAsync()
         {
@@ -51,12 +51,12 @@ namespace TabbedBottomTheme
             return rest;
         }
         /// <summary>
-        /// Reads the fixed page-token URL rather than the next page of the current first request.
+        /// Reads the next page of a fresh first request.
         /// </summary>
         public async Task<GettingStarted> GetPlacesAsync1()
         {
             var httpClient = new HttpClient();
-            var json = await httpClient.GetStringAsync(WebServiceUrl1);
+            var json = await httpClient.GetStringAsync(WebServiceUrl1 + (await GetPlacesAsync()).NextPageToken);
             var rest = JsonConvert.DeserializeObject<GettingStarted>(json);
             return rest;
         }
@@ -66,7 +66,7 @@ namespace TabbedBottomTheme
     /// </summary>
     public class CafeAPI
     {
-        private string WebServiceUrl = "https://maps.googleapis.com/maps/api/place/nearbysearch/json?location=36.819882,10.305613&radius=50000&type=cafe&keyword=La Goulette&key=YOUR_GOOGLE_API_KEY";
+        private string WebServiceUrl = App.PlacesUrl + "/maps/api/place/nearbysearch/json?location=36.819882,10.305613&radius=50000&type=cafe&keyword=La Goulette&key=YOUR_GOOGLE_API_KEY";
 
         public async Task<GettingStarted> GetPlacesAsync()
         {
@@ -81,7 +81,7 @@ namespace TabbedBottomTheme
     /// </summary>
     public class HotelAPI
     {
-        private string WebServiceUrl = "https://maps.googleapis.com/maps/api/place/nearbysearch/json?location=36.819882,10.305613&radius=50000&type=lodging&keyword=La Goulette&key=YOUR_GOOGLE_API_KEY";
+        private string WebServiceUrl = App.PlacesUrl + "/maps/api/place/nearbysearch/json?location=36.819882,10.305613&radius=50000&type=lodging&keyword=La Goulette&key=YOUR_GOOGLE_API_KEY";
         public async Task<GettingStarted> GetPlacesAsync()
         {
             var httpClient = new HttpClient();
@@ -95,7 +95,7 @@ namespace TabbedBottomTheme
     /// </summary>
     public class BarAPI
     {
-        private string WebServiceUrl = "https://maps.googleapis.com/maps/api/place/nearbysearch/json?location=36.819882,10.305613&radius=50000&type=bar&keyword=La Goulette&key=YOUR_GOOGLE_API_KEY";
+        private string WebServiceUrl = App.PlacesUrl + "/maps/api/place/nearbysearch/json?location=36.819882,10.305613&radius=50000&type=bar&keyword=La Goulette&key=YOUR_GOOGLE_API_KEY";
         public async Task<GettingStarted> GetPlacesAsync()
         {
             var httpClient = new HttpClient();
@@ -109,7 +109,7 @@ namespace TabbedBottomTheme
     /// </summary>
     public class ParkingAPI
     {
-        private string WebServiceUrl = "https://maps.googleapis.com/maps/api/place/nearbysearch/json?location=36.819882,10.305613&radius=50000&type=parking&keyword=La Goulette&key=YOUR_GOOGLE_API_KEY";
+        private string WebServiceUrl = App.PlacesUrl + "/maps/api/place/nearbysearch/json?location=36.819882,10.305613&radius=50000&type=parking&keyword=La Goulette&key=YOUR_GOOGLE_API_KEY";
 
         public async Task<GettingStarted> GetPlacesAsync()
         {
@@ -144,12 +144,12 @@ namespace TabbedBottomTheme
             return rest;
         }
         /// <summary>
-        /// Ignores its argument and always requests the stored page-token URL.
+        /// The parameter shadows the field, so the request goes to the URL the caller passes.
         /// </summary>
         public async Task<GettingStarted> GetPlacesAsync1(string WebServiceUrl)
         {
             var httpClient = new HttpClient();
-            var json = await httpClient.GetStringAsync(WebServiceUrl1);
+            var json = await httpClient.GetStringAsync(WebServiceUrl);
             var rest = JsonConvert.DeserializeObject<GettingStarted>(json);
             return rest;
         }

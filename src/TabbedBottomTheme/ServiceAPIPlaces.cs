@@ -36,16 +36,16 @@ namespace TabbedBottomTheme
 
         }
         /// <summary>
-        /// Despite its name, this walks the parking results; photos are copied only for places the
-        /// backend already knows by place id.
+        /// Walks the restaurant results; photos are copied only for places the backend already
+        /// knows by place id.
         /// </summary>
         public async Task<bool> Getrestaurant()
         {
-            var restau = await _ParkingAPI.GetPlacesAsync();
+            var restau = await _RestaurantAPI.GetPlacesAsync();
             foreach (var t in restau.Results)
             {
 
-                var url = "https://maps.googleapis.com/maps/api/place/details/json?placeid=" + t.PlaceId + "&key=YOUR_GOOGLE_API_KEY";
+                var url = App.PlacesUrl + "/maps/api/place/details/json?placeid=" + t.PlaceId + "&key=YOUR_GOOGLE_API_KEY";
                 // Every result costs one Place Details request plus one backend lookup before any
                 // photo is posted.
                 var w = await GetPlacesDetail(url);
@@ -101,7 +101,7 @@ namespace TabbedBottomTheme
 
                 if (!String.IsNullOrEmpty(w.Place_id))
                 {
-                    var url = "https://maps.googleapis.com/maps/api/place/details/json?placeid=" + w.Place_id + "&key=YOUR_GOOGLE_API_KEY";
+                    var url = App.PlacesUrl + "/maps/api/place/details/json?placeid=" + w.Place_id + "&key=YOUR_GOOGLE_API_KEY";
                     var t = await GetPlacesDetail(url);
                     var rest11 = t.Result;
 
@@ -140,7 +140,7 @@ namespace TabbedBottomTheme
             foreach (var t in restau2.Results)
             {
 
-                var url = "https://maps.googleapis.com/maps/api/place/details/json?placeid=" + t.PlaceId + "&key=YOUR_GOOGLE_API_KEY";
+                var url = App.PlacesUrl + "/maps/api/place/details/json?placeid=" + t.PlaceId + "&key=YOUR_GOOGLE_API_KEY";
 
 
 
@@ -200,7 +200,7 @@ namespace TabbedBottomTheme
         /// </summary>
         public async Task<Service> GetServiceDetail(string placeid)
         {
-            string ServicewebserviceUrl = "http://backend.example/api/Services1/GetServiceByPlaceId/";
+            string ServicewebserviceUrl = App.BackendUrl + "/api/Services1/GetServiceByPlaceId/";
 
             var httpClient = new HttpClient();
             var json = await httpClient.GetStringAsync(ServicewebserviceUrl+placeid);

@@ -14,18 +14,18 @@ namespace Plugin.RestClient
     public class RestClient<T>
     {
         /// <summary>
-        /// For T named Categorie the base becomes ".../api/Categories1"; ids are appended directly
-        /// with no separator.
+        /// For T named Categorie the base becomes ".../api/Categories1/"; ids are appended after its
+        /// slash.
         /// </summary>
-        private string WebServiceUrl = "http://backend.example/api/" + typeof(T).Name+"s1";
+        private string WebServiceUrl = TabbedBottomTheme.App.BackendUrl + "/api/" + typeof(T).Name+"s1/";
 
         public RestClient()
         {
             // SlidePhoto does not follow the type-name-plus-"s1" pattern, so its URL is set by
-            // hand and ends in a slash.
+            // hand.
             if (typeof(T).Name.Equals("SlidePhoto"))
             {
-                WebServiceUrl = "http://backend.example/api/SlidePhotoes1/";
+                WebServiceUrl = TabbedBottomTheme.App.BackendUrl + "/api/SlidePhotoes1/";
             }
         }
 

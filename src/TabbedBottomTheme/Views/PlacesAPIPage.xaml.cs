@@ -20,7 +20,7 @@ namespace TabbedBottomTheme.Views
         /// Nearby search around fixed coordinates within 5000 metres, filtered by pipe-separated
         /// types and a keyword.
         /// </summary>
-        private string WebServiceUrl = "https://maps.googleapis.com/maps/api/place/nearbysearch/json?location=36.819882,10.305613&radius=5000&types=Restaurant|Bar|Café|Parking|Coffee|Hotel|Coffee shop&keyword=La Goulette&key=YOUR_GOOGLE_API_KEY";
+        private string WebServiceUrl = App.PlacesUrl + "/maps/api/place/nearbysearch/json?location=36.819882,10.305613&radius=5000&types=Restaurant|Bar|Café|Parking|Coffee|Hotel|Coffee shop&keyword=La Goulette&key=YOUR_GOOGLE_API_KEY";
 
         public PlacesAPIPage()
         {
