@@ -1,11 +1,13 @@
 using System;
 using System.Linq;
+using System.Text.Json.Nodes;
 using System.Threading;
 using Microsoft.AspNetCore.Builder;
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
 using Stubs;
 using Stubs.Platform;
+using TabbedBottomTheme.Controls;
 using Xamarin.Forms;
 using Xunit;
 
@@ -15,8 +17,9 @@ namespace TabbedBottomTheme.Tests
 {
     /// <summary>
     /// Each test gets a fresh stub server, the app pointed at it and the stand-in platform and GPS.
+    /// The servers run until the end, for the loaders that a test leaves running.
     /// </summary>
-    public abstract class HostTest : IDisposable
+    public abstract class HostTest
     {
         public const double Latitude = 36.8186, Longitude = 10.3053;
         public WebApplication Server { get; }
@@ -36,6 +39,7 @@ namespace TabbedBottomTheme.Tests
         protected static App StartApp()
         {
             var app = new App();
+            StandInPlatform.Show(app.MainPage);
             app.SendStart();
             return app;
         }
@@ -52,6 +56,8 @@ namespace TabbedBottomTheme.Tests
 
         protected static T Find<T>(Element element) where T : Element => Screen.Find<T>(element).First();
 
+        protected JsonArray Rows(string collection) => StubServer.Rows(Server, collection);
+
         protected static void LogIn(App app, string email, string password)
         {
             var entries = Screen.Find<Entry>(app.MainPage).ToList();
@@ -60,6 +66,21 @@ namespace TabbedBottomTheme.Tests
             Find<Button>(app.MainPage).SendClicked();
         }
 
-        public void Dispose() => Server.StopAsync().Wait();
+        /// <summary>Starts the app and logs in as a seeded client: the tabs.</summary>
+        protected static BottomBarPage LogInToTabs(out NavigationPage navigation)
+        {
+            var app = StartApp();
+            LogIn(app, "amel@goulette.tn", "amel2018");
+            var shown = navigation = (NavigationPage)app.MainPage;
+            Eventually(() => shown.CurrentPage is BottomBarPage);
+            return (BottomBarPage)shown.CurrentPage;
+        }
+
+        /// <summary>Chooses an item of a list as a tap would.</summary>
+        protected static void Choose(ListView list, Func<object, bool> item)
+        {
+            Eventually(() => list.ItemsSource != null && list.ItemsSource.Cast<object>().Any(item));
+            list.SelectedItem = list.ItemsSource.Cast<object>().First(item);
+        }
     }
 }

@@ -15,6 +15,7 @@ TabbedBottomTheme.App.ScreenWidth = 360;
 TabbedBottomTheme.App.ScreenHeight = 640;
 
 var app = new TabbedBottomTheme.App();
+StandInPlatform.Show(app.MainPage);
 app.SendStart();
 foreach (var line in Screen.Describe(Screen.Shown(app.MainPage)))
     Console.WriteLine(line);

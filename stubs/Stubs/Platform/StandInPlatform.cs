@@ -1,6 +1,6 @@
 // Stand-in for a Xamarin.Forms platform (the phone): no renderer. The caller's thread is the main thread,
 // timers and the animation ticker run on thread-pool timers, the system resources are an empty dictionary,
-// and an alert is kept in Alerts and answered at once.
+// and an alert of a page on screen is kept in Alerts and answered at once.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +35,24 @@ namespace Stubs.Platform
                 Current.Alerts.Add(alert.Title + ": " + alert.Message);
                 alert.SetResult(true);
             });
+        }
+
+        /// <summary>
+        /// Puts the page on the screen: it and every element it holds, now or later, are enabled as a
+        /// platform enables what it renders.
+        /// </summary>
+        public static void Show(Page page)
+        {
+            page.IsPlatformEnabled = true;
+            foreach (var element in ((IElementController)page).Descendants())
+                Enable(element);
+            page.DescendantAdded += (sender, e) => Enable(e.Element);
+        }
+
+        static void Enable(Element element)
+        {
+            if (element is VisualElement visual)
+                visual.IsPlatformEnabled = true;
         }
 
         public bool IsInvokeRequired => false;
