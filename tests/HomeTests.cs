@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using Stubs.Platform;
 using TabbedBottomTheme.Controls;
+using TabbedBottomTheme.Controls.Test;
 using TabbedBottomTheme.Models;
 using TabbedBottomTheme.Views;
 using Xamarin.Forms;
@@ -17,6 +19,14 @@ namespace TabbedBottomTheme.Tests
             Choose(Find<ListView>(tabs.Children[0]), item => ((Categorie)item).NameCategorie == name);
             Eventually(() => navigation.CurrentPage is ServicePage);
             return (ServicePage)navigation.CurrentPage;
+        }
+
+        ProduitPage ChooseLeLacBleu()
+        {
+            var tabs = LogInToTabs(out var navigation);
+            Choose(Find<ListView>(ChooseCategorie(tabs, navigation, "Restaurants")), item => ((Service)item).ServiceId == 1);
+            Eventually(() => navigation.CurrentPage is ProduitPage);
+            return (ProduitPage)navigation.CurrentPage;
         }
 
         [Fact]
@@ -38,11 +48,7 @@ namespace TabbedBottomTheme.Tests
         [Fact]
         public void Choosing_a_service_shows_its_photos_and_the_description_price_list_and_map_panels()
         {
-            var tabs = LogInToTabs(out var navigation);
-            var page = ChooseCategorie(tabs, navigation, "Restaurants");
-            Choose(Find<ListView>(page), item => ((Service)item).ServiceId == 1);
-            Eventually(() => navigation.CurrentPage is ProduitPage);
-            var produitPage = (ProduitPage)navigation.CurrentPage;
+            var produitPage = ChooseLeLacBleu();
 
             var photos = produitPage.FindByName<CarouselView>("CarouselZoos");
             Eventually(() => photos.ItemsSource != null);
@@ -66,6 +72,17 @@ namespace TabbedBottomTheme.Tests
             Assert.Equal(new[] { ("Le Lac Bleu", 36.8345, 10.2331), ("Votre position", Latitude, Longitude) },
                 map.Pins.Select(pin => (pin.Label, pin.Position.Latitude, pin.Position.Longitude)));
             Assert.Equal(map.Pins.Select(pin => pin.Position), map.RouteCoordinates);
+        }
+    
+        [Fact]
+        public void On_iOS_the_service_page_slides_between_description_price_list_and_map()
+        {
+            StandInPlatform.Current.RuntimePlatform = Device.iOS;
+
+            var detail = ChooseLeLacBleu().FindByName<StackLayout>("DetailStack");
+
+            var slider = Assert.IsType<SliderView>(Assert.Single(detail.Children));
+            Assert.Equal(new[] { typeof(DescriptionView), typeof(TarifView), typeof(MapView) }, slider.Children.Select(view => view.GetType()));
         }
     }
 }
