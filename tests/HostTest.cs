@@ -52,8 +52,6 @@ namespace TabbedBottomTheme.Tests
             Assert.True(condition());
         }
 
-        protected static T Shown<T>(App app) where T : Page => Assert.IsType<T>(Screen.Shown(app.MainPage));
-
         protected static T Find<T>(Element element) where T : Element => Screen.Find<T>(element).First();
 
         protected JsonArray Rows(string collection) => StubServer.Rows(Server, collection);
