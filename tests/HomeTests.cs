@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
+using App.Data.Services;
 using Stubs.Platform;
 using TabbedBottomTheme.Controls;
 using TabbedBottomTheme.Controls.Test;
@@ -46,8 +48,9 @@ namespace TabbedBottomTheme.Tests
         }
 
         [Fact]
-        public void Choosing_a_service_shows_its_photos_and_the_description_price_list_and_map_panels()
+        public async Task Choosing_a_service_shows_its_photos_and_the_description_price_list_and_map_panels()
         {
+            Assert.True(await new ServiceProduit().PostProduit(new Produit { ServiceId = 1, NameProduit = "Citronnade", Prix = 3 }));
             var produitPage = ChooseLeLacBleu();
 
             var photos = produitPage.FindByName<CarouselView>("CarouselZoos");
@@ -63,7 +66,8 @@ namespace TabbedBottomTheme.Tests
 
             var tarif = Assert.IsType<TarifView>(panels[1].Myview);
             Eventually(() => tarif.ListProduit != null);
-            var produits = Rows("Produits1").Where(row => (int)row["ServiceId"] == 1).ToList();
+            // A product without a photo is left out.
+            var produits = Rows("Produits1").Where(row => (int)row["ServiceId"] == 1 && (string)row["NameProduit"] != "Citronnade").ToList();
             Assert.Equal(produits.Select(row => (string)row["NameProduit"]), tarif.ListProduit.Select(produit => produit.NameProduit));
             Assert.Equal(produits.Select(row => Media + Rows("PhotoProduits1").First(photo => (int)photo["ProduitId"] == (int)row["ProduitId"])["PathPhoto"]),
                 tarif.ListProduit.Select(produit => produit.Photo));

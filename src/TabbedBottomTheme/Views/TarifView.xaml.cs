@@ -29,10 +29,9 @@ namespace TabbedBottomTheme.Views
             ListProduit = new List<Produit>();
             foreach (var produit in produits)
             {
-                if (produit.ServiceId == id)
+                // A product without a photo is skipped.
+                if (produit.ServiceId == id && produit.PhotoProduits.Count > 0)
                 {
-                    // Needs at least one photo for each matching product; an empty PhotoProduits
-                    // list throws here.
                     var photo = produit.PhotoProduits[0];
                     produit.Photo = "http://media-host.example/Images/" + photo.PathPhoto;
               ListProduit.Add(produit);
