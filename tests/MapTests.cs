@@ -1,4 +1,5 @@
 using System.Linq;
+using TabbedBottomTheme.Controls;
 using TabbedBottomTheme.Models;
 using TabbedBottomTheme.Views;
 using Xunit;
@@ -21,16 +22,20 @@ namespace TabbedBottomTheme.Tests
         }
 
         [Fact]
-        public void MapView_Load_pins_every_service_with_its_place_address_and_region()
+        public void MapView_Load_pins_every_service_with_its_place_address_and_region_on_the_map_shown()
         {
+            StartApp();
             var view = new MapView(new Service());
 
             view.Load();
 
+            // The map in the layout: the service's and the user's pins, then every service's.
+            var map = Find<CustomMap>(view);
             var services = Rows("Services1");
-            Eventually(() => view.MyMap.Pins.Count == services.Count);
+            Eventually(() => map.Pins.Count == 2 + services.Count);
             Assert.Equal(services.Select(row => row["Place"] + "\n" + row["Adress"] + "\n" + row["Region"]),
-                view.MyMap.Pins.Select(pin => pin.Address));
+                map.Pins.Skip(2).Select(pin => pin.Address));
+            Assert.Equal((Latitude, Longitude), (map.VisibleRegion.Center.Latitude, map.VisibleRegion.Center.Longitude));
         }
     }
 }

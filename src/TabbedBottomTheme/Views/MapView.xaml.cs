@@ -62,10 +62,7 @@ namespace TabbedBottomTheme.Views
                 Label = "Votre position",
                 Address ="Votre position"
             });
-            this.MyMap = new CustomMap
-            {
-                MapType = MapType.Street,
-            };
+            this.MyMap = MyMap;
 
             Label lblhead = new Label()
             {
@@ -134,7 +131,7 @@ namespace TabbedBottomTheme.Views
 
 
 
-            MyMap.MoveToRegion(MapSpan.FromCenterAndRadius(new Position(37, -122), Distance.FromMiles(1)));
+            MyMap.MoveToRegion(MapSpan.FromCenterAndRadius(new Position(App.lati, App.longt), Distance.FromMiles(1)));
 
 
         }
