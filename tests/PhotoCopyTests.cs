@@ -1,5 +1,7 @@
 using System.Linq;
 using System.Threading.Tasks;
+using App.Data.Services;
+using TabbedBottomTheme.Models;
 using Xamarin.Forms;
 using Xunit;
 
@@ -16,9 +18,14 @@ namespace TabbedBottomTheme.Tests
         (int, string, string)[] Added(int before) => Rows("PhotoServices1").Skip(before)
             .Select(row => ((int)row["ServiceId"], (string)row["PhotoName"], (string)row["PathPhoto"])).ToArray();
 
+        /// <summary>Chez Zouari takes the place id of Sakura Sushi, a place without photos.</summary>
+        static async Task LinkAPlaceWithoutPhotos() =>
+            Assert.True(await new ServiceService().PutService(3, new Service { ServiceId = 3, CategorieId = 1, NameService = "Chez Zouari", Place_id = "ChIJLac03BergesTn" }));
+
         [Fact]
         public async Task Getrestaurant_copies_the_photos_of_the_first_page_s_restaurants_that_the_backend_knows()
         {
+            await LinkAPlaceWithoutPhotos();
             int before = Rows("PhotoServices1").Count;
 
             Assert.True(await new ServiceAPIPlaces().Getrestaurant());
@@ -40,8 +47,9 @@ namespace TabbedBottomTheme.Tests
         }
 
         [Fact]
-        public void The_upload_button_copies_the_photos_of_every_service_with_a_place_id()
+        public async Task The_upload_button_copies_the_photos_of_every_service_with_a_place_id()
         {
+            await LinkAPlaceWithoutPhotos();
             int before = Rows("PhotoServices1").Count;
             var page = new TabbedBottomThemePage();
 

@@ -18,6 +18,6 @@ namespace TabbedBottomTheme.Testplaces
         public string Vicinity { get; set; }
 
         [JsonProperty("photos")]
-        public List<Photo> Photos { get; set; }
+        public List<Photo> Photos { get; set; } = new List<Photo>();
     }
 }
