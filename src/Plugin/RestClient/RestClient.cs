@@ -35,8 +35,7 @@ namespace Plugin.RestClient
             // GetStringAsync throws on a non-success status, so failures surface as exceptions
             // rather than an empty list.
             var json = await httpClient.GetStringAsync(WebServiceUrl);
-            var aa = JsonConvert.DeserializeObject<List<T>>(json);
-            return aa;
+            return JsonConvert.DeserializeObject<List<T>>(json);
         }
         public async Task<bool> PostAsync(T t)
         {

@@ -26,8 +26,7 @@ namespace App.Data.Services
 
         public async Task<List<Categorie>> GetListCategorie()
         {
-            var test = await RestClient.GetAsync();
-            return test;
+            return await RestClient.GetAsync();
         }
         public async Task<bool> PostCategorie(Categorie C)
         {

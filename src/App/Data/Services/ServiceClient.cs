@@ -27,8 +27,7 @@ namespace App.Data.Services
         /// </summary>
         public async Task<List<Client>> GetListService()
         {
-            var test = await RestClient.GetAsync();
-            return test;
+            return await RestClient.GetAsync();
         }
         public async Task<bool> PostClient(Client C)
         {

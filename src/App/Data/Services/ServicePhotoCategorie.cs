@@ -27,8 +27,7 @@ namespace App.Data.Services
         /// </summary>
         public async Task<List<PhotoCategorie>> GetListPhotoCategorie()
         {
-            var test = await RestClient.GetAsync();
-            return test;
+            return await RestClient.GetAsync();
         }
         public async Task<bool> PostPhotoCategorie(PhotoCategorie C)
         {

@@ -25,8 +25,7 @@ namespace App.Data.Services
         /// </summary>
         public async Task<List<PhotoProduit>> GetListPhotoProduit()
         {
-            var test = await RestClient.GetAsync();
-            return test;
+            return await RestClient.GetAsync();
         }
         public async Task<bool> PostPhotoProduit(PhotoProduit C)
         {

@@ -26,8 +26,7 @@ namespace App.Data.Services
         /// </summary>
         public async Task<List<Service>> GetListService()
         {
-            var test = await RestClient.GetAsync();
-            return test;
+            return await RestClient.GetAsync();
         }
         public async Task<bool> PostService(Service C)
         {

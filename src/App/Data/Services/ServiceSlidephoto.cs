@@ -21,8 +21,7 @@ namespace App.Data.Services
 
         public async Task<List<SlidePhoto>> GetListphoto()
         {
-            var test = await RestClient.GetAsync();
-            return test;
+            return await RestClient.GetAsync();
         }
     }
 }
