@@ -13,7 +13,7 @@ namespace TabbedBottomTheme
         public static double ScreenHeight;
         public static double ScreenWidth;
         public static int Idcategorie;
-        public static int Idservicee;
+        public static int Idservice;
         public static int Idproduit;
         public static int tailleslide;
         /// <summary>

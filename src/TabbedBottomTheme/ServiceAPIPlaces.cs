@@ -41,37 +41,35 @@ namespace TabbedBottomTheme
         /// </summary>
         public async Task<bool> Getrestaurant()
         {
-            var restau = await _RestaurantAPI.GetPlacesAsync();
-            foreach (var t in restau.Results)
+            var restaurants = await _RestaurantAPI.GetPlacesAsync();
+            foreach (var t in restaurants.Results)
             {
 
                 var url = App.PlacesUrl + "/maps/api/place/details/json?placeid=" + t.PlaceId + "&key=YOUR_GOOGLE_API_KEY";
                 // Every result costs one Place Details request plus one backend lookup before any
                 // photo is posted.
                 var w = await GetPlacesDetail(url);
-                var rest11 = w.Result;
+                var place = w.Result;
 
-                var servise = await GetServiceDetail(rest11.PlaceId);
+                var service = await GetServiceDetail(place.PlaceId);
 
                 // Guards against the backend returning a different service, so photos are never
                 // attached to the wrong ServiceId.
-                if (servise.Place_id == rest11.PlaceId)
+                if (service.Place_id == place.PlaceId)
                 {
                     // Each run posts the photos again, so repeated runs add duplicate PhotoService
                     // rows.
-                    foreach (var te in w.Result.Photos)
+                    foreach (var photo in w.Result.Photos)
                     {
 
-                        var t2 = te.PhotoReference;
-                        long t3 = te.Width;
                         // The photo URL asks for the photo's own width, e.g. a width of 1600 gives
                         // maxwidth=1600.
-                        string adr = @"https://maps.googleapis.com/maps/api/place/photo?maxwidth=" + t3 + "&photoreference=" + t2 + "&key=YOUR_GOOGLE_API_KEY";
+                        string adr = @"https://maps.googleapis.com/maps/api/place/photo?maxwidth=" + photo.Width + "&photoreference=" + photo.PhotoReference + "&key=YOUR_GOOGLE_API_KEY";
 
                         PhotoService ph = new PhotoService()
                         {
-                            PhotoName = rest11.Name,
-                            ServiceId = servise.ServiceId,
+                            PhotoName = place.Name,
+                            ServiceId = service.ServiceId,
                             PathPhoto = adr
                         };
                         // The post result is ignored, so a failed photo upload does not stop the
@@ -84,7 +82,7 @@ namespace TabbedBottomTheme
             }
 
             // Returns true whenever no exception escapes, whatever the individual posts did.
-            return ( true);
+            return true;
 
         }
 
@@ -103,24 +101,22 @@ namespace TabbedBottomTheme
                 {
                     var url = App.PlacesUrl + "/maps/api/place/details/json?placeid=" + w.Place_id + "&key=YOUR_GOOGLE_API_KEY";
                     var t = await GetPlacesDetail(url);
-                    var rest11 = t.Result;
+                    var place = t.Result;
 
                     // Looks the service up again by place id instead of reusing w, so the
                     // ServiceId comes from the backend's lookup.
-                    var servise = await GetServiceDetail(rest11.PlaceId);
+                    var service = await GetServiceDetail(place.PlaceId);
 
 
-                    foreach (var te in t.Result.Photos)
+                    foreach (var photo in t.Result.Photos)
                     {
 
-                        var t2 = te.PhotoReference;
-                        long t3 = te.Width;
-                        string adr = @"https://maps.googleapis.com/maps/api/place/photo?maxwidth=" + t3 + "&photoreference=" + t2 + "&key=YOUR_GOOGLE_API_KEY";
+                        string adr = @"https://maps.googleapis.com/maps/api/place/photo?maxwidth=" + photo.Width + "&photoreference=" + photo.PhotoReference + "&key=YOUR_GOOGLE_API_KEY";
 
                         PhotoService ph = new PhotoService()
                         {
-                            PhotoName = rest11.Name,
-                            ServiceId = servise.ServiceId,
+                            PhotoName = place.Name,
+                            ServiceId = service.ServiceId,
                             PathPhoto = adr
                         };
                         await RestPhotoServ.PostAsync(ph);
@@ -129,15 +125,15 @@ namespace TabbedBottomTheme
                 }
 
             }
-            return (true);
+            return true;
         }
         /// <summary>
         /// Async void: callers cannot await it, and an exception here is not returned to them.
         /// </summary>
         public async void Getrestaurant2()
         {
-            var restau2 = await _RestaurantAPI.GetPlacesAsync1();
-            foreach (var t in restau2.Results)
+            var restaurants = await _RestaurantAPI.GetPlacesAsync1();
+            foreach (var t in restaurants.Results)
             {
 
                 var url = App.PlacesUrl + "/maps/api/place/details/json?placeid=" + t.PlaceId + "&key=YOUR_GOOGLE_API_KEY";
@@ -145,24 +141,22 @@ namespace TabbedBottomTheme
 
 
                 var r = await GetPlacesDetail(url);
-                var rest11 = r.Result;
+                var place = r.Result;
 
-                var servise = await GetServiceDetail(rest11.PlaceId);
+                var service = await GetServiceDetail(place.PlaceId);
 
 
                 // There is no place-id match check here, so photos are posted under whatever
                 // service the lookup returns.
-                foreach (var te in r.Result.Photos)
+                foreach (var photo in r.Result.Photos)
                 {
 
-                    var t2 = te.PhotoReference;
-                    long t3 = te.Width;
-                    string adr = @"https://maps.googleapis.com/maps/api/place/photo?maxwidth=" + t3 + "&photoreference=" + t2 + "&key=YOUR_GOOGLE_API_KEY";
+                    string adr = @"https://maps.googleapis.com/maps/api/place/photo?maxwidth=" + photo.Width + "&photoreference=" + photo.PhotoReference + "&key=YOUR_GOOGLE_API_KEY";
 
                     PhotoService ph = new PhotoService()
                     {
-                        PhotoName = rest11.Name,
-                        ServiceId = servise.ServiceId,
+                        PhotoName = place.Name,
+                        ServiceId = service.ServiceId,
                         PathPhoto = adr
                     };
                     await RestPhotoServ.PostAsync(ph);

@@ -29,17 +29,17 @@ namespace TabbedBottomTheme.Controls
 
 
 			DashboardPage DPage = new DashboardPage () { Title = TabbedPageName[0], Icon = "ic_home.png" };
-			MapPage Mpae = new MapPage () { Title = TabbedPageName [1], Icon = "ic_place.png" };
+			MapPage MPage = new MapPage () { Title = TabbedPageName [1], Icon = "ic_place.png" };
 			MyPage SPage = new MyPage () { Title = TabbedPageName [2], Icon = "ic_search.png" };
 
 			// Stored through the attached TabColor property and read back with GetTabColor.
 			DPage.SetTabColor (Color.FromHex ("#b4ccdb"));
-			Mpae.SetTabColor (Color.FromHex ("#b4ccdb"));
+			MPage.SetTabColor (Color.FromHex ("#b4ccdb"));
 			SPage.SetTabColor (Color.FromHex ("#b4ccdb"));
 
 			// Tabs appear in the order added, matching the TabbedPageName indices.
 			this.Children.Add (DPage);
-			this.Children.Add (Mpae);
+			this.Children.Add (MPage);
 			this.Children.Add (SPage);
 		}
 

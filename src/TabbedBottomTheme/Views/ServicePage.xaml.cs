@@ -29,8 +29,8 @@ namespace TabbedBottomTheme.Views
 
             // The "as" cast gives null if the item is not a Service, and that null reaches
             // ProduitPage.
-            var todo = e.SelectedItem as Models.Service;
-            await Navigation.PushAsync(new ProduitPage(todo));
+            var service = e.SelectedItem as Models.Service;
+            await Navigation.PushAsync(new ProduitPage(service));
         }
     }
 }

@@ -11,21 +11,21 @@ namespace TabbedBottomTheme.Views
 	{
         public List<Produit> ListProduit { get; set; }
         public Service ServiceMod { get; set; }
-        public ServiceProduit Service2 { get;  set; }
+        public ServiceProduit ServiceProduit { get; set; }
 
         public TarifView (Service Sr)
 		{
 			InitializeComponent ();
             ServiceMod = new Service();
-            Service2 = new ServiceProduit();
+            ServiceProduit = new ServiceProduit();
             // Not awaited: the list fills later, once the fetch completes.
-            Loadphotos(Sr.ServiceId);
+            Loadproduits(Sr.ServiceId);
         }
 
-        public async void Loadphotos(int id)
+        public async void Loadproduits(int id)
         {
             // Loads every product and filters here by service id.
-            var produits = await Service2.GetListProduit();
+            var produits = await ServiceProduit.GetListProduit();
             ListProduit = new List<Produit>();
             foreach (var produit in produits)
             {
