@@ -19,7 +19,6 @@ namespace TabbedBottomTheme.Views
         public MapView(Service Service)
         {
             InitializeComponent();
-            _Serv = new Service();
             _Serv = Service;
             Loadall();
         }

@@ -53,7 +53,7 @@ namespace TabbedBottomTheme.Views
             foreach (var results in s1.Results)
             {
                 Results.Add(results);
-            };
+            }
             foreach (var results in s2.Results)
             {
                 Results.Add(results);
@@ -61,19 +61,19 @@ namespace TabbedBottomTheme.Views
             foreach (var results in s3.Results)
             {
                 Results.Add(results);
-            };
+            }
             foreach (var results in s4.Results)
             {
                 Results.Add(results);
-            };
+            }
             foreach (var results in s5.Results)
             {
                 Results.Add(results);
-            };
+            }
             foreach (var results in s6.Results)
             {
                 Results.Add(results);
-            };
+            }
 
             EResult = Results;
             // Keeps the first result for each Id, in order of first appearance; e.g. seven

@@ -91,9 +91,9 @@ namespace TabbedBottomTheme.Views
             // properties.
             List<Pagetheme> P = new List<Pagetheme>
                 {
-               new Pagetheme(){Myview= new DescriptionView(Service),Name= "First",fleche1="" ,fleche2="-->",color1="#02969E",color2="#000000",color3 ="#000000",heightcolor= (App.ScreenWidth / 3).ToString() },
-                    new Pagetheme(){Myview= new TarifView(Service),Name= "Second",fleche1="<--" ,fleche2="-->",color1="#000000",color2="#02969E",color3="#000000",heightcolor= (App.ScreenWidth / 3).ToString() },
-                    new Pagetheme(){Myview= new MapView(Service), Name="Third" ,fleche1="<--" ,fleche2="" ,color1="#000000",color2="#000000",color3 ="#02969E",heightcolor= (App.ScreenWidth / 3).ToString() }
+               new Pagetheme(){Myview= new DescriptionView(Service),Name= "First",fleche1="" ,fleche2="-->",color1="#02969E",color2="#000000",color3 ="#000000",heightcolor= height.ToString() },
+                    new Pagetheme(){Myview= new TarifView(Service),Name= "Second",fleche1="<--" ,fleche2="-->",color1="#000000",color2="#02969E",color3="#000000",heightcolor= height.ToString() },
+                    new Pagetheme(){Myview= new MapView(Service), Name="Third" ,fleche1="<--" ,fleche2="" ,color1="#000000",color2="#000000",color3 ="#02969E",heightcolor= height.ToString() }
                 };
 
             Image captainAmerica = new Image();
@@ -114,7 +114,7 @@ namespace TabbedBottomTheme.Views
             s.Children.Add(new MapView(Service));
             StackLayout st = new StackLayout() { HorizontalOptions = LayoutOptions.CenterAndExpand, VerticalOptions = LayoutOptions.Center, Orientation = StackOrientation.Horizontal };
 
-            Button b = new Button() { BorderRadius = 5 , HeightRequest=10,WidthRequest=10, StyleId = 0.ToString(), BackgroundColor = Color.Blue };
+            Button b = new Button() { BorderRadius = 5 , HeightRequest=10,WidthRequest=10, StyleId = "0", BackgroundColor = Color.Blue };
             st.Children.Add(b);
             st.Children.Add(b);st.Children.Add(b);
             DataTemplate template = new DataTemplate(() =>
@@ -153,7 +153,7 @@ namespace TabbedBottomTheme.Views
                 Label L1 = new Label { TextColor = Color.FromHex("#02969E"), FontSize = 16, FontAttributes = FontAttributes.Bold, HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.CenterAndExpand,BackgroundColor= Color.Transparent};
                 Label fleche1 = new Label { TextColor = Color.FromHex("#02969E"), FontSize = 16, FontAttributes = FontAttributes.Bold };
                 Label fleche2 = new Label { TextColor = Color.FromHex("#02969E"), FontSize = 16, FontAttributes = FontAttributes.Bold };
-                Button b2 = new Button() { BorderRadius = 5, HeightRequest = 10, WidthRequest = 10, StyleId = 0.ToString(), BackgroundColor = Color.Blue };
+                Button b2 = new Button() { BorderRadius = 5, HeightRequest = 10, WidthRequest = 10, StyleId = "0", BackgroundColor = Color.Blue };
 
 
                 // Binds to the property names of Pagetheme; renaming a property there breaks these
@@ -180,10 +180,9 @@ namespace TabbedBottomTheme.Views
                 grd.Children.Add(st2, 0,3,0,2);
                 grd.Children.Add(st1,1,1);
                 return grd;
-            });        ;
+            });
 
 
-            ;
             carousel.ItemsSource = P;
             carousel.ItemTemplate = template;
 
