@@ -29,7 +29,7 @@ namespace TabbedBottomTheme
         }
     }    
     /// <summary>
-    /// Fetches restaurants from Nearby Search, either the first page or a fixed follow-up page.
+    /// Fetches restaurants from Nearby Search, either the first page or the page after it.
     /// </summary>
     public class RestaurantAPI
     {
